@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class MenuBalloon : MonoBehaviour
+{
+    /// <summary>
+    /// The names are swapped, but Random.Range accepts either order, so x stays between -6 and 6.
+    /// </summary>
+    private float randomMax = -6;
+    private float randomMin = 6;
+    private float speed;
+    
+    // Start is called before the first frame update
+    void Start()
+    {
+        speed = 2f;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector2 position = transform.position;
+        
+        position.y += speed * Time.deltaTime;
+
+        // Once past the top at 6.5 the balloon wraps to the bottom edge.
+        if (position.y > 6.5f)
+        {
+            position.x = Random.Range(randomMin, randomMax);
+            position.y = -6.5f;
+        }
+        
+
+        transform.position = position;
+    }
+}
