@@ -45,9 +45,9 @@ public class FastBird : MonoBehaviour
 
         transform.position = position;
 
-        // True while the bird is far off to the right, so the screech plays each frame as it
+        // While the bird is far off to the right, the screech plays through and then again as it
         // approaches.
-        if (position.x > 30)
+        if (position.x > 30 && !Screech.isPlaying)
         {
             Screech.Play();
         }

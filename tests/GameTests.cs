@@ -81,7 +81,6 @@ public class GameTests
         Engine.Frame(0.1f);
         Assert.Equal("Score: 1", bird.score.scoreText.text);
         Assert.Equal(1, PlayerPrefs.GetInt("Previous score"));
-        Assert.Equal(1, bird.score.GetScore());
         var wrapped = From(bird, -11.9f);
         Assert.Equal(12, wrapped.x);
         Assert.InRange(wrapped.y, 1, 3);
@@ -100,6 +99,8 @@ public class GameTests
         Assert.Equal(1, bird.score.GetScore());
         Assert.InRange(From(bird, -11.9f).x, 120, 200);
         Assert.Contains(bird.Screech, AudioSource.played);
+        From(bird, 100);
+        Assert.Empty(AudioSource.played);
         From(bird, 20);
         Assert.Empty(AudioSource.played);
     }

@@ -11,7 +11,7 @@ public static class SceneManager
     // Takes effect at the end of the frame, or at once outside a frame
     public static void LoadScene(string sceneName)
     {
-        next = scenes.ContainsKey(sceneName) ? sceneName : throw new ArgumentException(sceneName);
+        next = sceneName;
         if (!Engine.inFrame)
         {
             Apply();

@@ -47,7 +47,7 @@ public class Rigidbody2D : Component
     public float gravityScale = 1;
     public Vector2 velocity;
 
-    // Unity's default mode: the force acts on a mass of 1 for a fixed step of 0.02 s
+    // Unity's default mode, on a mass of 1 over a step of 0.02 s
     public void AddForce(Vector2 force)
     {
         velocity = new Vector2(velocity.x + force.x * 0.02f, velocity.y + force.y * 0.02f);
@@ -59,12 +59,19 @@ public class Collider2D : Component
 {
 }
 
-// Play records the sound as played in this frame
+// Play records the sound as played in this frame; its clip is a blank 1 s
 public class AudioSource : Component
 {
     public static readonly List<AudioSource> played = new();
+    float end;
 
-    public void Play() => played.Add(this);
+    public bool isPlaying => Time.time < end;
+
+    public void Play()
+    {
+        played.Add(this);
+        end = Time.time + 1;
+    }
 }
 
 public static class Time
