@@ -2,11 +2,8 @@ using UnityEngine;
 
 public class MenuBalloon : MonoBehaviour
 {
-    /// <summary>
-    /// The names are swapped, but Random.Range accepts either order, so x stays between -6 and 6.
-    /// </summary>
-    private float randomMax = -6;
-    private float randomMin = 6;
+    private float randomMin = -6;
+    private float randomMax = 6;
     private float speed;
     
     // Start is called before the first frame update
@@ -25,7 +22,7 @@ public class MenuBalloon : MonoBehaviour
         // Once past the top at 6.5 the balloon wraps to the bottom edge.
         if (position.y > 6.5f)
         {
-            position.x = Random.Range(randomMin, randomMax);
+            position.x = Random.Range(randomMax, randomMin);
             position.y = -6.5f;
         }
         
